@@ -87,6 +87,31 @@ namespace IosManager
 
 			m_callbacks=new List<IDeviceConnectCallback>();
 		}
+
+		/// <summary>
+		/// Deletes the device manager, the context, then the factory and nulls each pointer, so a
+		/// second call frees nothing.
+		/// </summary>
+		private void ReleaseNativeResources()
+		{
+			if(m_pDeviceManager!=null)
+			{
+				NativeHeap.Delete(m_pDeviceManager, 8);
+				m_pDeviceManager=null;
+			}
+
+			if(m_pContext!=null)
+			{
+				NativeHeap.Delete(m_pContext, 8);
+				m_pContext=null;
+			}
+
+			if(m_pFactory!=null)
+			{
+				NativeHeap.Delete(m_pFactory, 8);
+				m_pFactory=null;
+			}
+		}
 		
 		protected virtual void Dispose(bool disposing)
 		{

@@ -126,6 +126,25 @@ namespace IosManager
 		private TSProfileManager* m_pProfileManager;
 		
 		private ProfileFileList* m_profile_files;
+
+		/// <summary>
+		/// Deletes the file list before the manager and nulls each pointer, so a second call frees
+		/// nothing.
+		/// </summary>
+		private void ReleaseNativeResources()
+		{
+			if(m_profile_files!=null)
+			{
+				NativeHeap.Delete(m_profile_files, 8);
+				m_profile_files=null;
+			}
+
+			if(m_pProfileManager!=null)
+			{
+				NativeHeap.Delete(m_pProfileManager, 8);
+				m_pProfileManager=null;
+			}
+		}
 		
 		protected virtual void Dispose(bool disposing)
 		{
