@@ -58,18 +58,15 @@ public unsafe class IosManagerTests
 	/// Sets each named pointer field to a fresh native block, disposes twice, and checks each is
 	/// null after the first Dispose.
 	/// </summary>
-	private static void AssertDisposeFreesOnce(IDisposable owner, params string[] fields)
+	private static void AssertDisposeFreesOnce(IDisposable owner, params string[] names)
 	{
-		foreach(string name in fields)
+		FieldInfo[] fields=Array.ConvertAll(names, name=>owner.GetType().GetField(name, BindingFlags.NonPublic|BindingFlags.Instance));
+		foreach(FieldInfo field in fields)
 		{
-			FieldInfo field=owner.GetType().GetField(name, BindingFlags.NonPublic|BindingFlags.Instance);
 			field.SetValue(owner, Pointer.Box(NativeMemory.Alloc(8), field.FieldType));
 		}
 		owner.Dispose();
-		foreach(string name in fields)
-		{
-			Assert.True(Pointer.Unbox(owner.GetType().GetField(name, BindingFlags.NonPublic|BindingFlags.Instance).GetValue(owner))==null);
-		}
+		Assert.All(fields, field=>Assert.True(Pointer.Unbox(field.GetValue(owner))==null));
 		owner.Dispose();
 	}
 
