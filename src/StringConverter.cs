@@ -50,8 +50,7 @@ internal unsafe class UnicodeStringMarshaler : context_node_base, IDisposable
 	/// </summary>
 	public UnicodeStringMarshaler(char** _to_object, string _from_object)
 	{
-		IntPtr _inter = Marshal.StringToHGlobalUni(_from_object);
-		_ip = _inter;
+		_ip = Marshal.StringToHGlobalUni(_from_object);
 		*_to_object = (char*)_ip.ToPointer();
 	}
 
