@@ -23,14 +23,7 @@ internal unsafe class NativeBufferHolder : context_node_base, IDisposable
 
 	protected virtual void Dispose(bool disposing)
 	{
-		if (disposing)
-		{
-			NativeHeap.DeleteArray(_ptr);
-		}
-		else
-		{
-			FreeBuffer();
-		}
+		FreeBuffer();
 	}
 
 	public void Dispose()
@@ -66,14 +59,7 @@ internal unsafe class UnicodeStringMarshaler : context_node_base, IDisposable
 
 	protected virtual void Dispose(bool disposing)
 	{
-		if (disposing)
-		{
-			FreeString();
-		}
-		else
-		{
-			FreeString();
-		}
+		FreeString();
 	}
 
 	public void Dispose()
