@@ -24,17 +24,17 @@ namespace msclr.interop
 
 		private void DisposeCleanUpList()
 		{
-			LinkedList<object>.Enumerator def_iter = _clean_up_list.GetEnumerator();
-			if( def_iter.MoveNext() )
+			LinkedList<object>.Enumerator clean_up_iter = _clean_up_list.GetEnumerator();
+			if( clean_up_iter.MoveNext() )
 			{
 				do
 				{
 					// Entries that are not IDisposable are skipped.
-					IDisposable disposable = def_iter.Current as IDisposable;
+					IDisposable disposable = clean_up_iter.Current as IDisposable;
 					if (disposable != null)
 						disposable.Dispose();
 				}
-				while( def_iter.MoveNext() );
+				while( clean_up_iter.MoveNext() );
 			}
 		}
 
