@@ -39,8 +39,7 @@ namespace IosManager
 		
 		protected virtual void Dispose(bool disposing)
 		{
-			// Native memory is freed only on explicit Dispose; the shown code has no finalizer
-			// path.
+			// Native memory is freed only on explicit Dispose; there is no finalizer.
 			if (disposing) 
 			{
 				ReleaseNativeResources();
