@@ -34,4 +34,4 @@ public class DeviceAppCallbackEvent
     public static AppInstallFinishDelegate AppInstallFinishEvent;
 
     public static AppInstallPutFileProgressDelegate AppInstallPutFileProgressEvent;
-};
+}

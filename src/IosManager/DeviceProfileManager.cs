@@ -117,7 +117,7 @@ namespace IosManager
 		}
 	}
 
-	public unsafe partial class DeviceProfileManager : System.IDisposable
+	public unsafe partial class DeviceProfileManager : IDisposable
 	{
 		/// <summary>
 		/// Native profile manager and its file list; both are released through
